@@ -84,7 +84,7 @@ namespace Crestron.Logos.SplusObjects
 
         public void Drive(string text)
         {
-            Text = text.Substring(0, Math.Min(text.Length, _maxLength));
+            Text = CrestronString.Fit(text, _maxLength);
             InputChangeHandlerWrapper.RunAll(OnSerialChange);
         }
     }
@@ -110,8 +110,10 @@ namespace Crestron.Logos.SplusObjects
 
         public CrestronString(CrestronStringEncoding encoding, int capacity, SplusObject owner) { _capacity = capacity; }
 
-        public void UpdateValue(StringInput input) { _text = input.Text.Substring(0, Math.Min(input.Text.Length, _capacity)); }
+        public void UpdateValue(StringInput input) { _text = Fit(input.Text, _capacity); }
         public SimplSharpString ToSimplSharpString() { return _text; }
+
+        internal static string Fit(string text, int capacity) { return text.Substring(0, Math.Min(text.Length, capacity)); }
     }
 
     public class SocketInfo
