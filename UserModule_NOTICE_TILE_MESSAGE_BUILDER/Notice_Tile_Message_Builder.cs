@@ -130,8 +130,8 @@ private object TTL_OnChange_3 (object __EventInfo__)
         SplusExecutionContext __context__ = SplusThreadStartCode(Data);
         
         __context__.SourceCodeLine = 49;
-        // Analog inputs carry 0 to 65535, which fits a ushort exactly, so the cast loses nothing.
-        G_TIMETOLIVE = (ushort) ( TTL  .UshortValue ) ; 
+        // Analog inputs carry 0 to 65535, which fits a ushort exactly.
+        G_TIMETOLIVE = TTL  .UshortValue ; 
         
         
     }
@@ -152,7 +152,7 @@ private object SENSITIVE_OnPush_4 (object __EventInfo__)
         __context__.SourceCodeLine = 54;
         // The flag follows the level of the SENSITIVE input: 1 while it is high, set back to 0 on
         // release. A message uses the state held at the moment SEND is pushed.
-        G_SENSITIVE = (ushort) ( 1 ) ; 
+        G_SENSITIVE = 1 ; 
         
         
     }
@@ -171,7 +171,7 @@ private object SENSITIVE_OnRelease_5 (object __EventInfo__)
         SplusExecutionContext __context__ = SplusThreadStartCode(Data);
         
         __context__.SourceCodeLine = 59;
-        G_SENSITIVE = (ushort) ( 0 ) ; 
+        G_SENSITIVE = 0 ; 
         
         
     }
