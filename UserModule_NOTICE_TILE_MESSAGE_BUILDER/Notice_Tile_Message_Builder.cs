@@ -204,8 +204,7 @@ private object SEND_OnPush_6 (object __EventInfo__)
 
 public override void LogosSplusInitialize()
 {
-    SocketInfo __SocketInfo = new SocketInfo( 1, this );
-    InitialParametersClass.ResolveHostName = __SocketInfo.ResolveHostName;
+    InitialParametersClass.ResolveHostName = new SocketInfo( 1, this ).ResolveHostName;
     _SplusNVRAM = new SplusNVRAM( this );
     // Buffer capacities match the StringInput lengths declared below (30, 60 and 6), so a cached
     // copy can hold everything its input accepts.
