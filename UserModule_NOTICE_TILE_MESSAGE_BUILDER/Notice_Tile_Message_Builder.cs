@@ -30,8 +30,8 @@ namespace UserModule_NOTICE_TILE_MESSAGE_BUILDER
         
         
         /// <summary>
-        /// Join indexes are counted separately per signal type, so TITLE and TTL can both use 0
-        /// without clashing.
+        /// Join indexes are counted separately for digital and for analog/serial signals, so TITLE and
+        /// SENSITIVE can both use 0 without clashing.
         /// </summary>
         const uint TITLE__AnalogSerialInput__ = 0;
         const uint MESSAGE__AnalogSerialInput__ = 1;
